@@ -14,7 +14,7 @@ namespace ExtraChatComms
         {
             // Registering the source in the static constructor means it exists before the first
             // log call.
-            _logger = new ManualLogSource($"ExtraChatComms");
+            _logger = new ManualLogSource("ExtraChatComms");
             Logger.Sources.Add(_logger);
         }
 
